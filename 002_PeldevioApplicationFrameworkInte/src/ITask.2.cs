@@ -1,0 +1,25 @@
+namespace Peldevio.ApplicationFramework.Interfaces
+{
+    /// <summary>
+    /// Interface for a task with a result.
+    /// I.e. a command that should be run which has a return value.
+    /// </summary>
+    /// <typeparam name="TResult">Type of result</typeparam>
+    public interface ITask<TResult>: ITask
+    {
+        /// <summary>
+        /// Result of the task, valid after it has finished.
+        /// </summary>
+        TResult Result { get; }
+
+        /// <summary>
+        /// Hides the base overload so the continuation gets the typed task and its Result.
+        /// </summary>
+        new ITask ContinueWith(System.Action<ITask<TResult>> continuation);
+
+        /// <summary>
+        /// The continuation returns the next task to run, which allows chaining.
+        /// </summary>
+        new ITask ContinueWith(System.Func<ITask<TResult>, ITask> continuation);
+    }
+}
