@@ -73,6 +73,7 @@ namespace FlexCel.Core
 	#endregion
 
 	#region StringComparison
+#if (COMPACT_FRAMEWORK1)
 	/// <summary>
 	/// Numeric values match those of the full framework's System.StringComparison members with the
 	/// same names.
@@ -88,6 +89,7 @@ namespace FlexCel.Core
 
 		InvariantCultureIgnoreCase = 3
 	}
+#endif
 	#endregion
 
 }

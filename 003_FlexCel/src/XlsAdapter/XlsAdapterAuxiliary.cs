@@ -1,4 +1,3 @@
-using FlexCel.XlsAdapter.Adapter;
 using FlexCel.Core;
 
 namespace FlexCel.XlsAdapter
