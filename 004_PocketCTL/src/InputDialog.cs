@@ -44,7 +44,7 @@ namespace PocketCTL
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(153, 25);
 			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(68, 21);
+			this.buttonOK.Size = new System.Drawing.Size(68, 25);
 			this.buttonOK.TabIndex = 1;
 			this.buttonOK.Text = "OK";
 			// 
