@@ -96,6 +96,41 @@ namespace PocketCTL.Tests
             Assert.Equal(fmt, Cell(Xls, 2, 1).XF);
         }
 
+        private class TIdRecord : TxBaseRecord, IComparable
+        {
+            internal TIdRecord(int aId) : base(aId, new byte[0]) { }
+
+            public int CompareTo(object obj)
+            {
+                return Id.CompareTo(((TxBaseRecord)obj).Id);
+            }
+        }
+
+        private class TAddedList : TBaseRecordList
+        {
+            internal List<int> Added = new List<int>();
+
+            internal override void OnAdd(TBaseRecord r, int index)
+            {
+                Added.Add(index);
+            }
+        }
+
+        [Fact]
+        public void CopiedRecordsGoAfterTheOnesThereAndCanBeFound()
+        {
+            TMiscRecordList Source = new TMiscRecordList();
+            foreach (int id in new[] { 3, 1, 2 }) Source.Add(new TIdRecord(id));
+            TAddedList Copy = new TAddedList();
+            Copy.CopyFrom(Source, null);
+            int Index = -1;
+            Assert.True(Copy.Find(new TIdRecord(3), ref Index));
+            Assert.Equal(2, Index);
+
+            Copy.CopyFrom(Source, null);
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, Copy.Added);
+        }
+
         [Fact]
         public void TextLongerThanARecordGoesOnInContinueRecords()
         {

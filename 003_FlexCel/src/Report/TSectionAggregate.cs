@@ -105,7 +105,7 @@ namespace FlexCel.Report
 				DsColumn,
 				Expression,
 				Filter,
-				FlxConvert.ToString(Params[2]),
+				FlxConvert.ToString(Params[3]),
 				AggType,
 				TValueType.Aggregate);
 		}
@@ -146,11 +146,11 @@ namespace FlexCel.Report
 				try
 				{
                     if (FilterRecord(ds, RowAbs, ColAbs, RowOfs, ColOfs, val)) continue;
-					Records++;
 
 					double d;
 					object o = GetValue(ds, RowAbs, ColAbs, RowOfs, ColOfs, val);
 					if (Convert.IsDBNull(o)) continue;
+					Records++;
 					if (!TBaseParsedToken.ExtToDouble(o, out d))
 					{
 						val.Value = TFlxFormulaErrorValue.ErrNum;

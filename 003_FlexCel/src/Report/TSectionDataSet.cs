@@ -40,14 +40,15 @@ namespace FlexCel.Report
 		
 		}
 		/// <summary>
-		/// Splits on the last separator, so a dataset name may itself contain the separator. Text
-		/// after the first parameter delimiter in the column part becomes the default value, kept
-		/// as rich text to preserve formatting.
+		/// Splits on the last separator before the first parameter delimiter, so a dataset name
+		/// may itself contain the separator and a default value may too. Text after that delimiter
+		/// becomes the default value, kept as rich text to preserve formatting.
 		/// </summary>
 		internal static void ParseDbName(TRichString aDataSetValue, out string DataSetName, out string Column, out TRichString DefaultValue, bool CanHaveEmptyCol)
 		{
 			string s = aDataSetValue.ToString();
-			int Index = s.LastIndexOf(ReportTag.DbSeparator);
+			int ParamPos = s.IndexOf(ReportTag.ParamDelim);
+			int Index = (ParamPos < 0 ? s : s.Substring(0, ParamPos)).LastIndexOf(ReportTag.DbSeparator);
 			if (Index < 0) 
 			{
 				if (!CanHaveEmptyCol) FlxMessages.ThrowException(FlxErr.ErrMissingDBSeparator, s);

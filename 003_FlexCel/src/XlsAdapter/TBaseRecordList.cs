@@ -143,8 +143,7 @@ namespace FlexCel.XlsAdapter
 				for (int i = 0; i < aBaseRecordList.Count; i++)
 				{
 					TBaseRecord br = CloneRecord(aBaseRecordList[i], SheetInfo);
-					FList.Add(br);
-					OnAdd(br, i);
+					Add(br);
 				}
 			}
 		}

@@ -301,8 +301,9 @@ namespace FlexCel.XlsAdapter
 		{
 			TEscherOPTRecord NewR = (TEscherOPTRecord)base.DoCopyTo(RowOfs, ColOfs, NewDwgCache, NewDwgGroupCache, SheetInfo);
 
-			// Init clears the pointer arrays that the base copy shared and points the parent's Opt
-			// at the copy. So the arrays are rebuilt below instead of being shared.
+			// Init clears the pointer arrays that the base copy shared, resets the cached picture
+			// values and points the parent's Opt at the copy. So the arrays are rebuilt below
+			// instead of being shared, and the cached values are copied back.
 			NewR.Init();
 
 			if (DwgCache.Blip != null && BlipPos.Length > 0) 
@@ -315,6 +316,12 @@ namespace FlexCel.XlsAdapter
 			BlipPos.CopyTo(NewR.BlipPos, 0);
 			NewR.FShapeName = FShapeName;
 			NewR.FFileName = FFileName;
+			NewR.FCropArea = (FlexCel.Core.TCropArea)FCropArea.Clone();
+			NewR.FTransparentColor = FTransparentColor;
+			NewR.FBrightness = FBrightness;
+			NewR.FContrast = FContrast;
+			NewR.FGamma = FGamma;
+			NewR.Rotation = Rotation;
 			
 			if (NewDwgGroupCache != DwgGroupCache)
 			{
@@ -504,7 +511,7 @@ namespace FlexCel.XlsAdapter
 
 			// Updates every BStorePos first, so the blip entries report the index that is current
 			// now.
-			if (DwgCache != null) DwgCache.Blip.FixBSEPositions();
+			if (DwgCache != null && DwgCache.Blip != null) DwgCache.Blip.FixBSEPositions();
 
 			for (int i = 0; i < p; i++) 
 			{

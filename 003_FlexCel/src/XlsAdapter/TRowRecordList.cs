@@ -239,7 +239,7 @@ namespace FlexCel.XlsAdapter
         {
             long TotalSize = 0;
             for (int Row = CellRange.Top; Row <= CellRange.Bottom; Row++)
-                TotalSize += this[Row].TotalSize();
+                if (HasRow(Row)) TotalSize += this[Row].TotalSize();
             return TotalSize;
         }
 
