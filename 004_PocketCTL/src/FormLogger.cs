@@ -1159,9 +1159,10 @@ namespace PocketCTL
 		private void tabPage1_Draw(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// ctlxlib22 - small screen hack 
+			using (Pen BlackPen = new Pen(Color.Black))
 			for (int i = 53; i < 485; i += 48)
 			{
-				e.Graphics.DrawLine(new Pen(Color.Black), 204 / SS, i / SS, 440 / SS, i /SS);
+				e.Graphics.DrawLine(BlackPen, 204 / SS, i / SS, 440 / SS, i /SS);
 			}
 		}
 

@@ -35,8 +35,8 @@ namespace PocketCTL
             if (disposing && components != null) {
                 components.Dispose();
             }
-            // The input panel is disposed even when disposing is false.
-            inputPanel1.Dispose();
+            // The input panel is a managed object, so it is disposed only when disposing is true.
+            if (disposing) inputPanel1.Dispose();
 			base.Dispose(disposing);
 		}
 

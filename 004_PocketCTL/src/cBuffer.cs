@@ -97,11 +97,13 @@ namespace PocketCTL
 					if((DateTime.Now - start).TotalSeconds > 10)
             		    throw new IOException("gets Timeout");
 
-				// CR and NUL are dropped, and only a kept character resets the idle counter.
+				// CR and NUL are dropped, and only a kept character resets the idle counter and
+				// the timeout clock.
 				if (c != '\r' && c != '\x00')
 				{
 					s = s + c;
 					delaycount = 0;
+					start = DateTime.Now;
 					rx++;
 				}
 			}

@@ -477,7 +477,7 @@ namespace PocketCTL
                     m_PhaseInterval[0] = new TimeSpan(0,0,10);
             }
             //Set defaults for al other phases
-            for(int i = m_NumPhases; i < 14; i++)
+            for(int i = m_NumPhases; i < 15; i++)
             {
                 m_PhaseCount[i] = 100;
                 m_PhaseInterval[i] = new TimeSpan(0,0,10);
