@@ -13,13 +13,13 @@ namespace Peldevio.ApplicationFramework.Interfaces
         TResult Result { get; }
 
         /// <summary>
-        /// Hides the base overload so the continuation gets the typed task and its Result.
+        /// The continuation gets the typed task and its Result.
         /// </summary>
-        new ITask ContinueWith(System.Action<ITask<TResult>> continuation);
+        ITask ContinueWith(System.Action<ITask<TResult>> continuation);
 
         /// <summary>
         /// The continuation returns the next task to run, which allows chaining.
         /// </summary>
-        new ITask ContinueWith(System.Func<ITask<TResult>, ITask> continuation);
+        ITask ContinueWith(System.Func<ITask<TResult>, ITask> continuation);
     }
 }
