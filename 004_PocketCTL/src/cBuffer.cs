@@ -47,7 +47,7 @@ namespace PocketCTL
 			if (count > 0)
 			{
 				count--;
-				if (pOut > 199999) pOut = 0;
+				if (pOut >= buf.Length) pOut = 0;
 				return buf[pOut++];
 			}
 			return 0;
@@ -65,9 +65,9 @@ namespace PocketCTL
 		{
 			// When the queue is full the byte is refused with an exception, not written over
 			// unread data.
-			if (count < 200000)
+			if (count < buf.Length)
 			{
-				if (pIn > 199999) pIn = 0;
+				if (pIn >= buf.Length) pIn = 0;
 				buf[pIn++] = val;
 				count++;
 			}
@@ -116,7 +116,7 @@ namespace PocketCTL
 		//get Int32
 		public Int32 getInt32()
 		{
-			string s = new string('x', 20); //set length initially
+			string s = "";
 			// At the end of a record there is no number, so 0 is returned instead of parsing.
 			if(gets(ref s) < 0 || m_EndofRec)
 				return 0;
@@ -126,7 +126,7 @@ namespace PocketCTL
         //get Double
         public double getDouble()
         {
-            string s = new string('x', 20);
+            string s = "";
 			gets(ref s);
             return Convert.ToDouble(s);
         }
@@ -134,17 +134,16 @@ namespace PocketCTL
         //get DateTime
         public DateTime getDateTime()
         {
-            string s = new string('x', 20); //set length initially
+            string s = "";
             gets(ref s);
-            DateTime tmp1 = new DateTime(1970, 1, 1, 0, 0, 0);
             // The logger sends times as whole seconds since 1970-01-01.
-            return tmp1.AddSeconds(new TimeSpan(0, 0, Convert.ToInt32(s)).TotalSeconds);
+            return new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(Convert.ToInt32(s));
         }
 
         //get TimeSpan
         public TimeSpan getTimeSpan()
         {
-            string s = new string('x', 20); //set length initially
+            string s = "";
             gets(ref s);
             return new TimeSpan(0, 0, Convert.ToInt32(s));
         }

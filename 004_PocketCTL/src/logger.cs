@@ -12,13 +12,13 @@ namespace PocketCTL
         /// </summary>
         private static class STATES
         {
-            public const int STOPPED = (int)(0x0000);
-            public const int CLEAR   = (int)(0x0001);
-            public const int PRIMED  = (int)(0x0002);
-            public const int LOGGING = (int)(0x0004);
-            public const int SLEEP   = (int)(0x0008);
-            public const int VCCLOST = (int)(0x0010);
-            public const int WARM    = (int)(0x0020);
+            public const int STOPPED = 0x0000;
+            public const int CLEAR   = 0x0001;
+            public const int PRIMED  = 0x0002;
+            public const int LOGGING = 0x0004;
+            public const int SLEEP   = 0x0008;
+            public const int VCCLOST = 0x0010;
+            public const int WARM    = 0x0020;
         }
 
 
