@@ -11,10 +11,10 @@ namespace PocketCTL
 	public class FormLogger : System.Windows.Forms.Form, System.IDisposable
 	{
 		private System.Windows.Forms.TabControl tabControl1;
-		private System.Windows.Forms.TabPage tabPage1;
-		private System.Windows.Forms.TabPage tabPage2;
+		private System.Windows.Forms.TabPage tabPageStatus;
+		private System.Windows.Forms.TabPage tabPageParams;
 		
-		private System.Windows.Forms.TabPage tabPage3;
+		private System.Windows.Forms.TabPage tabPageSetup;
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItemLogger;
 		private System.Windows.Forms.MenuItem menuItemStop;
@@ -28,7 +28,7 @@ namespace PocketCTL
 		private System.Windows.Forms.Button buttonSetupSave;
 		private System.Windows.Forms.Label labelSetupID;
 		private System.Windows.Forms.ProgressBar progressBarStore;
-		private System.Windows.Forms.TabPage tabPage4;
+		private System.Windows.Forms.TabPage tabPageTest;
 		private System.Windows.Forms.ComboBox comboBoxSetupInputType;
 		private System.Windows.Forms.ComboBox comboBoxSetupScaleFactor;
 		private System.Windows.Forms.TextBox textBoxSetupSensitivity;
@@ -82,20 +82,20 @@ namespace PocketCTL
 		private InputPanel inputPanel1;
 		private DateTimePicker dateTimePickerParamsStartTime;
 		private Label labelParamsStartTime;
-		private int SS;
+		private int ScreenScale;
 		private int OriginalHeight;
 		private string m_Mode;
 
 		private void Control_GotFocus(object s, EventArgs e)
 		{
 			// adjust panel to size of remaining area...
-				panel1.Size= new System.Drawing.Size(360 / SS ,190);
+				panel1.Size= new System.Drawing.Size(360 / ScreenScale ,190);
 			inputPanel1.Enabled = true;
 			base.OnGotFocus (e);
 		}
 		private void Control_LostFocus(object s, EventArgs e)
 		{
-			panel1.Size= new System.Drawing.Size(360 / SS ,190);
+			panel1.Size= new System.Drawing.Size(360 / ScreenScale ,190);
 			inputPanel1.Enabled = false;
 			base.OnLostFocus (e);
 		}
@@ -111,7 +111,7 @@ namespace PocketCTL
 		public FormLogger()
 		{
 			// ctlxlib22 - small screen hack
-			SS = FormPocketCTL.WorkingRectangle.Width != 240 ? 1: 2;
+			ScreenScale = FormPocketCTL.WorkingRectangle.Width != 240 ? 1: 2;
 
 			// The height is saved before InitializeComponent and restored afterwards, so the
 			// designer's ClientSize does not replace it.
@@ -135,7 +135,7 @@ namespace PocketCTL
 			for (int i=0; i < 15; i++)
 			{ 
 				// ctlxlib22 - small screen hack
-				if (SS == 1)
+				if (ScreenScale == 1)
 				{
 					//labelParamsPhaseNo
 					labelParamsPhaseNo[i] = new System.Windows.Forms.Label();
@@ -262,7 +262,7 @@ namespace PocketCTL
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormLogger));
 			this.tabControl1 = new System.Windows.Forms.TabControl();
-			this.tabPage1 = new System.Windows.Forms.TabPage();
+			this.tabPageStatus = new System.Windows.Forms.TabPage();
 			this.progressBarStore = new System.Windows.Forms.ProgressBar();
 			this.labelStatusUnitsData = new System.Windows.Forms.Label();
 			this.labelStatusIDData = new System.Windows.Forms.Label();
@@ -284,7 +284,7 @@ namespace PocketCTL
 			this.labelStatusNoReadingData = new System.Windows.Forms.Label();
 			this.labelStatusNoReading = new System.Windows.Forms.Label();
 			this.labelStatusNudger = new System.Windows.Forms.Label();
-			this.tabPage2 = new System.Windows.Forms.TabPage();
+			this.tabPageParams = new System.Windows.Forms.TabPage();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.numericUpDownParamsNoPhases = new System.Windows.Forms.NumericUpDown();
 			this.dateTimePickerParamsStartTime = new System.Windows.Forms.DateTimePicker();
@@ -296,7 +296,7 @@ namespace PocketCTL
 			this.labelSetupInterval = new System.Windows.Forms.Label();
 			this.labelParamsStartTime = new System.Windows.Forms.Label();
 			this.labelParamsNumPhases = new System.Windows.Forms.Label();
-			this.tabPage3 = new System.Windows.Forms.TabPage();
+			this.tabPageSetup = new System.Windows.Forms.TabPage();
 			this.comboBoxSetupScaleFactor = new System.Windows.Forms.ComboBox();
 			this.comboBoxSetupInputType = new System.Windows.Forms.ComboBox();
 			this.buttonSetupSave = new System.Windows.Forms.Button();
@@ -311,7 +311,7 @@ namespace PocketCTL
 			this.labelSetupScaleFactor = new System.Windows.Forms.Label();
 			this.labelsetupRefLevel = new System.Windows.Forms.Label();
 			this.buttonSetupUpdateRef = new System.Windows.Forms.Button();
-			this.tabPage4 = new System.Windows.Forms.TabPage();
+			this.tabPageTest = new System.Windows.Forms.TabPage();
 			this.buttonTest = new System.Windows.Forms.Button();
 			this.labelTest2 = new System.Windows.Forms.Label();
 			this.textBoxTest = new System.Windows.Forms.TextBox();
@@ -327,17 +327,17 @@ namespace PocketCTL
 			this.timer1 = new System.Windows.Forms.Timer();
 			this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
 			this.tabControl1.SuspendLayout();
-			this.tabPage1.SuspendLayout();
-			this.tabPage2.SuspendLayout();
-			this.tabPage3.SuspendLayout();
-			this.tabPage4.SuspendLayout();
+			this.tabPageStatus.SuspendLayout();
+			this.tabPageParams.SuspendLayout();
+			this.tabPageSetup.SuspendLayout();
+			this.tabPageTest.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// tabControl1
 			// 
-			this.tabControl1.Controls.Add(this.tabPage1);
-			this.tabControl1.Controls.Add(this.tabPage2);
-			this.tabControl1.Controls.Add(this.tabPage3);
+			this.tabControl1.Controls.Add(this.tabPageStatus);
+			this.tabControl1.Controls.Add(this.tabPageParams);
+			this.tabControl1.Controls.Add(this.tabPageSetup);
 			this.tabControl1.Location = new System.Drawing.Point(0, 0);
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.SelectedIndex = 0;
@@ -345,34 +345,34 @@ namespace PocketCTL
 			this.tabControl1.TabIndex = 0;
 			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
 			// 
-			// tabPage1
+			// tabPageStatus
 			// 
-			this.tabPage1.Controls.Add(this.progressBarStore);
-			this.tabPage1.Controls.Add(this.labelStatusUnitsData);
-			this.tabPage1.Controls.Add(this.labelStatusIDData);
-			this.tabPage1.Controls.Add(this.labelStatusID);
-			this.tabPage1.Controls.Add(this.labelStatusMemoryData);
-			this.tabPage1.Controls.Add(this.labelStatusMemory);
-			this.tabPage1.Controls.Add(this.labelStatusFuncData);
-			this.tabPage1.Controls.Add(this.labelStatusFunc);
-			this.tabPage1.Controls.Add(this.labelStatusStartTimeData);
-			this.tabPage1.Controls.Add(this.labelStatusStartTime);
-			this.tabPage1.Controls.Add(this.labelStatusBatteryData);
-			this.tabPage1.Controls.Add(this.labelStatusBattery);
-			this.tabPage1.Controls.Add(this.labelStatusLoggerTimeData);
-			this.tabPage1.Controls.Add(this.labelStatusLoggerTime);
-			this.tabPage1.Controls.Add(this.labelStatusState);
-			this.tabPage1.Controls.Add(this.labelStatusStateData);
-			this.tabPage1.Controls.Add(this.labelStatusLevel);
-			this.tabPage1.Controls.Add(this.labelStatusLevelData);
-			this.tabPage1.Controls.Add(this.labelStatusNoReadingData);
-			this.tabPage1.Controls.Add(this.labelStatusNoReading);
-			this.tabPage1.Controls.Add(this.labelStatusNudger);
-			this.tabPage1.Location = new System.Drawing.Point(0, 0);
-			this.tabPage1.Name = "tabPage1";
-			this.tabPage1.Size = new System.Drawing.Size(240, 245);
-			this.tabPage1.Text = "Status";
-			this.tabPage1.Paint += new System.Windows.Forms.PaintEventHandler(this.tabPage1_Draw);
+			this.tabPageStatus.Controls.Add(this.progressBarStore);
+			this.tabPageStatus.Controls.Add(this.labelStatusUnitsData);
+			this.tabPageStatus.Controls.Add(this.labelStatusIDData);
+			this.tabPageStatus.Controls.Add(this.labelStatusID);
+			this.tabPageStatus.Controls.Add(this.labelStatusMemoryData);
+			this.tabPageStatus.Controls.Add(this.labelStatusMemory);
+			this.tabPageStatus.Controls.Add(this.labelStatusFuncData);
+			this.tabPageStatus.Controls.Add(this.labelStatusFunc);
+			this.tabPageStatus.Controls.Add(this.labelStatusStartTimeData);
+			this.tabPageStatus.Controls.Add(this.labelStatusStartTime);
+			this.tabPageStatus.Controls.Add(this.labelStatusBatteryData);
+			this.tabPageStatus.Controls.Add(this.labelStatusBattery);
+			this.tabPageStatus.Controls.Add(this.labelStatusLoggerTimeData);
+			this.tabPageStatus.Controls.Add(this.labelStatusLoggerTime);
+			this.tabPageStatus.Controls.Add(this.labelStatusState);
+			this.tabPageStatus.Controls.Add(this.labelStatusStateData);
+			this.tabPageStatus.Controls.Add(this.labelStatusLevel);
+			this.tabPageStatus.Controls.Add(this.labelStatusLevelData);
+			this.tabPageStatus.Controls.Add(this.labelStatusNoReadingData);
+			this.tabPageStatus.Controls.Add(this.labelStatusNoReading);
+			this.tabPageStatus.Controls.Add(this.labelStatusNudger);
+			this.tabPageStatus.Location = new System.Drawing.Point(0, 0);
+			this.tabPageStatus.Name = "tabPageStatus";
+			this.tabPageStatus.Size = new System.Drawing.Size(240, 245);
+			this.tabPageStatus.Text = "Status";
+			this.tabPageStatus.Paint += new System.Windows.Forms.PaintEventHandler(this.tabPageStatus_Draw);
 			// 
 			// progressBarStore
 			// 
@@ -530,23 +530,23 @@ namespace PocketCTL
 			this.labelStatusNudger.Size = new System.Drawing.Size(95, 16);
 			this.labelStatusNudger.Text = "?";
 			// 
-			// tabPage2
+			// tabPageParams
 			// 
-			this.tabPage2.Controls.Add(this.panel1);
-			this.tabPage2.Controls.Add(this.numericUpDownParamsNoPhases);
-			this.tabPage2.Controls.Add(this.dateTimePickerParamsStartTime);
-			this.tabPage2.Controls.Add(this.buttonParamsASAP);
-			this.tabPage2.Controls.Add(this.buttonParamsBS6316);
-			this.tabPage2.Controls.Add(this.buttonParamsRestore);
-			this.tabPage2.Controls.Add(this.buttonParamsSave);
-			this.tabPage2.Controls.Add(this.labelSetupNumReads);
-			this.tabPage2.Controls.Add(this.labelSetupInterval);
-			this.tabPage2.Controls.Add(this.labelParamsStartTime);
-			this.tabPage2.Controls.Add(this.labelParamsNumPhases);
-			this.tabPage2.Location = new System.Drawing.Point(0, 0);
-			this.tabPage2.Name = "tabPage2";
-			this.tabPage2.Size = new System.Drawing.Size(232, 242);
-			this.tabPage2.Text = "Params";
+			this.tabPageParams.Controls.Add(this.panel1);
+			this.tabPageParams.Controls.Add(this.numericUpDownParamsNoPhases);
+			this.tabPageParams.Controls.Add(this.dateTimePickerParamsStartTime);
+			this.tabPageParams.Controls.Add(this.buttonParamsASAP);
+			this.tabPageParams.Controls.Add(this.buttonParamsBS6316);
+			this.tabPageParams.Controls.Add(this.buttonParamsRestore);
+			this.tabPageParams.Controls.Add(this.buttonParamsSave);
+			this.tabPageParams.Controls.Add(this.labelSetupNumReads);
+			this.tabPageParams.Controls.Add(this.labelSetupInterval);
+			this.tabPageParams.Controls.Add(this.labelParamsStartTime);
+			this.tabPageParams.Controls.Add(this.labelParamsNumPhases);
+			this.tabPageParams.Location = new System.Drawing.Point(0, 0);
+			this.tabPageParams.Name = "tabPageParams";
+			this.tabPageParams.Size = new System.Drawing.Size(232, 242);
+			this.tabPageParams.Text = "Params";
 			// 
 			// panel1
 			// 
@@ -662,27 +662,27 @@ namespace PocketCTL
 			this.labelParamsNumPhases.Size = new System.Drawing.Size(69, 17);
 			this.labelParamsNumPhases.Text = "No. Phases";
 			// 
-			// tabPage3
+			// tabPageSetup
 			// 
-			this.tabPage3.AutoScroll = true;
-			this.tabPage3.Controls.Add(this.comboBoxSetupScaleFactor);
-			this.tabPage3.Controls.Add(this.comboBoxSetupInputType);
-			this.tabPage3.Controls.Add(this.buttonSetupSave);
-			this.tabPage3.Controls.Add(this.comboBoxSetupUnits);
-			this.tabPage3.Controls.Add(this.textBoxReferenceLevel);
-			this.tabPage3.Controls.Add(this.textBoxSetupSensitivity);
-			this.tabPage3.Controls.Add(this.textBoxSetupLoggerIDdata);
-			this.tabPage3.Controls.Add(this.labelSetupID);
-			this.tabPage3.Controls.Add(this.labelSetupUnits);
-			this.tabPage3.Controls.Add(this.labelSetupSensitivity);
-			this.tabPage3.Controls.Add(this.labelSetupInputType);
-			this.tabPage3.Controls.Add(this.labelSetupScaleFactor);
-			this.tabPage3.Controls.Add(this.labelsetupRefLevel);
-			this.tabPage3.Controls.Add(this.buttonSetupUpdateRef);
-			this.tabPage3.Location = new System.Drawing.Point(0, 0);
-			this.tabPage3.Name = "tabPage3";
-			this.tabPage3.Size = new System.Drawing.Size(232, 242);
-			this.tabPage3.Text = "Setup";
+			this.tabPageSetup.AutoScroll = true;
+			this.tabPageSetup.Controls.Add(this.comboBoxSetupScaleFactor);
+			this.tabPageSetup.Controls.Add(this.comboBoxSetupInputType);
+			this.tabPageSetup.Controls.Add(this.buttonSetupSave);
+			this.tabPageSetup.Controls.Add(this.comboBoxSetupUnits);
+			this.tabPageSetup.Controls.Add(this.textBoxReferenceLevel);
+			this.tabPageSetup.Controls.Add(this.textBoxSetupSensitivity);
+			this.tabPageSetup.Controls.Add(this.textBoxSetupLoggerIDdata);
+			this.tabPageSetup.Controls.Add(this.labelSetupID);
+			this.tabPageSetup.Controls.Add(this.labelSetupUnits);
+			this.tabPageSetup.Controls.Add(this.labelSetupSensitivity);
+			this.tabPageSetup.Controls.Add(this.labelSetupInputType);
+			this.tabPageSetup.Controls.Add(this.labelSetupScaleFactor);
+			this.tabPageSetup.Controls.Add(this.labelsetupRefLevel);
+			this.tabPageSetup.Controls.Add(this.buttonSetupUpdateRef);
+			this.tabPageSetup.Location = new System.Drawing.Point(0, 0);
+			this.tabPageSetup.Name = "tabPageSetup";
+			this.tabPageSetup.Size = new System.Drawing.Size(232, 242);
+			this.tabPageSetup.Text = "Setup";
 			// 
 			// comboBoxSetupScaleFactor
 			// 
@@ -811,16 +811,16 @@ namespace PocketCTL
 			this.buttonSetupUpdateRef.Text = "Update Ref";
 			this.buttonSetupUpdateRef.Click += new System.EventHandler(this.buttonUpdateRef_Click);
 			// 
-			// tabPage4
+			// tabPageTest
 			// 
-			this.tabPage4.Controls.Add(this.buttonTest);
-			this.tabPage4.Controls.Add(this.labelTest2);
-			this.tabPage4.Controls.Add(this.textBoxTest);
-			this.tabPage4.Controls.Add(this.labelTest1);
-			this.tabPage4.Location = new System.Drawing.Point(0, 0);
-			this.tabPage4.Name = "tabPage4";
-			this.tabPage4.Size = new System.Drawing.Size(232, 246);
-			this.tabPage4.Text = "Test";
+			this.tabPageTest.Controls.Add(this.buttonTest);
+			this.tabPageTest.Controls.Add(this.labelTest2);
+			this.tabPageTest.Controls.Add(this.textBoxTest);
+			this.tabPageTest.Controls.Add(this.labelTest1);
+			this.tabPageTest.Location = new System.Drawing.Point(0, 0);
+			this.tabPageTest.Name = "tabPageTest";
+			this.tabPageTest.Size = new System.Drawing.Size(232, 246);
+			this.tabPageTest.Text = "Test";
 			// 
 			// buttonTest
 			// 
@@ -922,10 +922,10 @@ namespace PocketCTL
 			this.Name = "FormLogger";
 			this.Text = "Pocket CTL";
 			this.tabControl1.ResumeLayout(false);
-			this.tabPage1.ResumeLayout(false);
-			this.tabPage2.ResumeLayout(false);
-			this.tabPage3.ResumeLayout(false);
-			this.tabPage4.ResumeLayout(false);
+			this.tabPageStatus.ResumeLayout(false);
+			this.tabPageParams.ResumeLayout(false);
+			this.tabPageSetup.ResumeLayout(false);
+			this.tabPageTest.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -1052,8 +1052,8 @@ namespace PocketCTL
 					}
 				}
 				// The Params and Setup pages are added only after a successful connection.
-				tabControl1.Controls.Add(tabPage2);
-				tabControl1.Controls.Add(tabPage3);
+				tabControl1.Controls.Add(tabPageParams);
+				tabControl1.Controls.Add(tabPageSetup);
 			}
 			tabControl1_SelectedIndexChanged(this,e);
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -1115,7 +1115,7 @@ namespace PocketCTL
 				progressBarStore.Maximum = L.NoReadings + 1 ;
 				// Progress is redrawn about fifty times per upload. With 1000 readings the maximum
 				// is 1001, so the step is 1001/50 + 1 = 21.
-				int OneTenth = (progressBarStore.Maximum / 50) + 1;
+				int ProgressStep = (progressBarStore.Maximum / 50) + 1;
 				//UPLOAD!
 				L.startUpload();
 				while (!L.uploadReadingComplete())
@@ -1129,7 +1129,7 @@ namespace PocketCTL
 					}
 					// The upper bound keeps Value within Maximum; setting a ProgressBar value past
 					// its Maximum throws.
-					if  ((L.NoReadingsUploaded % OneTenth == 0) &&  (L.NoReadingsUploaded <= progressBarStore.Maximum))
+					if  ((L.NoReadingsUploaded % ProgressStep == 0) &&  (L.NoReadingsUploaded <= progressBarStore.Maximum))
 					{
 						progressBarStore.Value = L.NoReadingsUploaded;
 					}
@@ -1156,13 +1156,13 @@ namespace PocketCTL
 			tabControl1_SelectedIndexChanged(this,e);
 		}
 
-		private void tabPage1_Draw(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void tabPageStatus_Draw(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// ctlxlib22 - small screen hack 
 			using (Pen BlackPen = new Pen(Color.Black))
 			for (int i = 53; i < 485; i += 48)
 			{
-				e.Graphics.DrawLine(BlackPen, 204 / SS, i / SS, 440 / SS, i /SS);
+				e.Graphics.DrawLine(BlackPen, 204 / ScreenScale, i / ScreenScale, 440 / ScreenScale, i /ScreenScale);
 			}
 		}
 
@@ -1301,7 +1301,7 @@ namespace PocketCTL
 			{
 				// Row i is visible only when i is below the phase count. With a count of 3, rows 0
 				// to 2 show.
-				labelParamsPhaseNo[i].Visible =dateTimePickerParamsInterval[i].Visible= textBoxParamsNoReads[i].Visible =(((numericUpDownParamsNoPhases.Value - 1) >= i) ? true : false);
+				labelParamsPhaseNo[i].Visible =dateTimePickerParamsInterval[i].Visible= textBoxParamsNoReads[i].Visible =((numericUpDownParamsNoPhases.Value - 1) >= i);
 				
 			}
 			if (numericUpDownParamsNoPhases.Value == 1)

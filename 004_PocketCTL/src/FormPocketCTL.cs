@@ -143,8 +143,7 @@ namespace PocketCTL {
         public static bool UseUTC {
             get {
                 // Stored as 1 or 0; a missing value means UTC is on.
-                int n = (int)RegSettings.GetValue("UseUTC", 1);
-                return Convert.ToBoolean(n);
+                return Convert.ToBoolean((int)RegSettings.GetValue("UseUTC", 1));
             }
             set {
                 RegSettings.SetValue("UseUTC", Convert.ToInt32(value));
@@ -153,8 +152,7 @@ namespace PocketCTL {
 
         public static int UploadOffset {
             get {
-                int n = (int)RegSettings.GetValue("UploadOffset", 0);
-                return n;
+                return (int)RegSettings.GetValue("UploadOffset", 0);
             }
             set {
                 RegSettings.SetValue("UploadOffset", value);

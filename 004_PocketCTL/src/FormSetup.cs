@@ -26,9 +26,8 @@ namespace PocketCTL
 		private System.Windows.Forms.TextBox textBoxKey;
 		private System.Windows.Forms.Label SWVersion;
         private System.Windows.Forms.Label labelLicence;
-        private System.Windows.Forms.CheckBox checkBox1;
-		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.Form thisForm;
+        private System.Windows.Forms.CheckBox checkBoxUseUTC;
+		private System.Windows.Forms.Button buttonOffset;
 		private int OriginalHeight;
 
         protected override void Dispose(bool disposing) {
@@ -61,8 +60,8 @@ namespace PocketCTL
 			this.textBoxKey = new System.Windows.Forms.TextBox();
 			this.SWVersion = new System.Windows.Forms.Label();
 			this.labelLicence = new System.Windows.Forms.Label();
-			this.checkBox1 = new System.Windows.Forms.CheckBox();
-			this.button1 = new System.Windows.Forms.Button();
+			this.checkBoxUseUTC = new System.Windows.Forms.CheckBox();
+			this.buttonOffset = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// labelBaud
@@ -177,25 +176,25 @@ namespace PocketCTL
 			this.labelLicence.Size = new System.Drawing.Size(219, 18);
 			this.labelLicence.Text = "Trial version (days remaining): ";
 			// 
-			// checkBox1
+			// checkBoxUseUTC
 			// 
-			this.checkBox1.Checked = true;
-			this.checkBox1.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.checkBox1.Location = new System.Drawing.Point(146, 7);
-			this.checkBox1.Name = "checkBox1";
-			this.checkBox1.Size = new System.Drawing.Size(77, 20);
-			this.checkBox1.TabIndex = 36;
-			this.checkBox1.Text = "Use UTC";
-			this.checkBox1.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+			this.checkBoxUseUTC.Checked = true;
+			this.checkBoxUseUTC.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxUseUTC.Location = new System.Drawing.Point(146, 7);
+			this.checkBoxUseUTC.Name = "checkBoxUseUTC";
+			this.checkBoxUseUTC.Size = new System.Drawing.Size(77, 20);
+			this.checkBoxUseUTC.TabIndex = 36;
+			this.checkBoxUseUTC.Text = "Use UTC";
+			this.checkBoxUseUTC.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
 			// 
-			// button1
+			// buttonOffset
 			// 
-			this.button1.Location = new System.Drawing.Point(149, 29);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(72, 20);
-			this.button1.TabIndex = 37;
-			this.button1.Text = "Offset...";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.buttonOffset.Location = new System.Drawing.Point(149, 29);
+			this.buttonOffset.Name = "buttonOffset";
+			this.buttonOffset.Size = new System.Drawing.Size(72, 20);
+			this.buttonOffset.TabIndex = 37;
+			this.buttonOffset.Text = "Offset...";
+			this.buttonOffset.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// AutoScaleDimensions
 			// 
@@ -209,8 +208,8 @@ namespace PocketCTL
 			// ClientSize
 			// 
 			this.ClientSize = new System.Drawing.Size(240, 270);
-			this.Controls.Add(this.button1);
-			this.Controls.Add(this.checkBox1);
+			this.Controls.Add(this.buttonOffset);
+			this.Controls.Add(this.checkBoxUseUTC);
 			this.Controls.Add(this.labelLicence);
 			this.Controls.Add(this.SWVersion);
 			this.Controls.Add(this.textBoxKey);
@@ -229,7 +228,7 @@ namespace PocketCTL
 			this.Menu = this.mainMenu1;
 			this.Name = "FormSetup";
 			this.Text = "Pocket CTL";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormCTLLogger_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormSetup_Closing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormSetup_KeyDown);
 			this.ResumeLayout(false);
 		}
@@ -239,12 +238,12 @@ namespace PocketCTL
 			inputPanel1.Enabled = true;
 			this.OnGotFocus(e);
 			// Shrinks the form to the area left above the soft keyboard.
-			thisForm.Height = inputPanel1.VisibleDesktop.Height;
+			this.Height = inputPanel1.VisibleDesktop.Height;
 			// Space below the focused field, with a 5-pixel margin. For example, height 188, field
 			// Y 193 and height 21 give -31, so the form scrolls down 31 pixels.
-			int deltaY = thisForm.Height - ((Control)s).Location.Y - ((Control)s).Height - 5;
+			int deltaY = this.Height - ((Control)s).Location.Y - ((Control)s).Height - 5;
 			if (deltaY < 0) {
-				thisForm.AutoScrollPosition = new Point(0, -deltaY);
+				this.AutoScrollPosition = new Point(0, -deltaY);
 			}
 		}
 
@@ -256,7 +255,7 @@ namespace PocketCTL
 		private void Control_KeyPress(Object s, KeyPressEventArgs e) {
 
 			// Enter hides the soft keyboard.
-			if (e.KeyChar == (char)Convert.ToInt32(Keys.Enter)) {
+			if (e.KeyChar == (char)Keys.Enter) {
 				inputPanel1.Enabled = false;
 			}
 			
@@ -265,8 +264,6 @@ namespace PocketCTL
 
         public FormSetup() {
 
-			// Set before InitializeComponent because the focus and panel handlers use thisForm.
-			thisForm = this;
 			// Height is captured before layout, then restored after it; the panel handler returns
 			// to this height when the keyboard hides.
 			OriginalHeight = this.Height;
@@ -275,7 +272,7 @@ namespace PocketCTL
             comboBoxBaud.Text = FormPocketCTL.BaudRate;
             textBoxDDir.Text = FormPocketCTL.DataDir;
             textBoxProductCode.Text = FormPocketCTL.ProductCode;
-            checkBox1.Checked = FormPocketCTL.UseUTC;
+            checkBoxUseUTC.Checked = FormPocketCTL.UseUTC;
             try {
                 textBoxRequestCode.Text = FormPocketCTL.ck.MakeRequestCode(FormPocketCTL.ProductCode, FormPocketCTL.MacAddr, FormPocketCTL.FirstRun);
             } catch {
@@ -303,7 +300,7 @@ namespace PocketCTL
 		/// Settings are saved when the form closes. An invalid key cancels the close, so the user
 		/// stays on the form.
 		/// </summary>
-		private void FormCTLLogger_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
+		private void FormSetup_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
             FormPocketCTL.BaudRate = comboBoxBaud.Text;
             FormPocketCTL.DataDir = textBoxDDir.Text;
             FormPocketCTL.ProductCode = textBoxProductCode.Text;
@@ -335,9 +332,9 @@ namespace PocketCTL
 
 		private void inputPanel1_EnabledChanged(object sender, EventArgs e) {
 			if (inputPanel1.Enabled) {
-				thisForm.Height = inputPanel1.VisibleDesktop.Height;
+				this.Height = inputPanel1.VisibleDesktop.Height;
 			} else {
-				thisForm.Height = OriginalHeight;
+				this.Height = OriginalHeight;
 			}
 		}
 
@@ -359,7 +356,7 @@ namespace PocketCTL
 		}
 
         private void checkBox1_CheckStateChanged(object sender, EventArgs e) {
-            FormPocketCTL.UseUTC = checkBox1.Checked;
+            FormPocketCTL.UseUTC = checkBoxUseUTC.Checked;
 		}
 
         private void button1_Click(object sender, EventArgs e) {

@@ -61,7 +61,7 @@ namespace PocketCTL.Tests
             ProductCode.Text = "C00303";
             Key.Text = "abcd-efgh";
             CancelEventArgs Closing = new CancelEventArgs();
-            Assert.Equal(new[] { "Invalid Activation Key" }, Ui.AnsweringMessages(() => Ui.Handle(Setup, "FormCTLLogger_Closing", Closing)));
+            Assert.Equal(new[] { "Invalid Activation Key" }, Ui.AnsweringMessages(() => Ui.Handle(Setup, "FormSetup_Closing", Closing)));
             Assert.True(Closing.Cancel);
             Assert.Equal("9600", FormPocketCTL.BaudRate);
             Assert.Equal(DataDir, FormPocketCTL.DataDir);
@@ -71,11 +71,11 @@ namespace PocketCTL.Tests
             FormPocketCTL.ActivationKey = "OLD";
             Key.Text = "";
             Closing = new CancelEventArgs();
-            Ui.Handle(Setup, "FormCTLLogger_Closing", Closing);
+            Ui.Handle(Setup, "FormSetup_Closing", Closing);
             Assert.False(Closing.Cancel);
             Assert.Equal("", FormPocketCTL.ActivationKey);
 
-            Ui.Get<CheckBox>(Setup, "checkBox1").CheckState = CheckState.Unchecked;
+            Ui.Get<CheckBox>(Setup, "checkBoxUseUTC").CheckState = CheckState.Unchecked;
             Assert.False(FormPocketCTL.UseUTC);
             Setup.Dispose();
         }
