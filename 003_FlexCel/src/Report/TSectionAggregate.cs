@@ -79,7 +79,7 @@ namespace FlexCel.Report
 
 
 			TDataSourceInfo TableInfo = fr.GetDataTable(DataSetName, Params[1].ToString());
-			TBand aBand = new TBand(TableInfo.CreateDataSource(aCurrentBand, fr.ExtraRelations), aCurrentBand, new TXlsCellRange(1, 1, 1, 1), (string)DataSetName, TBandType.Ignore, false, (string)DataSetName);
+			TBand aBand = new TBand(TableInfo.CreateDataSource(aCurrentBand, fr.ExtraRelations), aCurrentBand, new TXlsCellRange(1, 1, 1, 1), DataSetName, TBandType.Ignore, false, DataSetName);
 			aCurrentBand.DetailBands.Add(aBand);
 
 			TRPNExpression Expression = null;

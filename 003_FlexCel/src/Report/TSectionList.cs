@@ -38,7 +38,7 @@ namespace FlexCel.Report
 			string Delimiter = Params[1] == null? " " : Convert.ToString(TCellParser.UnQuote(Params[1]), CultureInfo.InvariantCulture);
 
 			TDataSourceInfo TableInfo = fr.GetDataTable(DataSetName, Params[0].ToString());
-			TBand Band = new TBand(TableInfo.CreateDataSource(aCurrentBand, fr.ExtraRelations), aCurrentBand, new TXlsCellRange(1, 1, 1, 1), (string)DataSetName, TBandType.Ignore, false, (string)DataSetName);
+			TBand Band = new TBand(TableInfo.CreateDataSource(aCurrentBand, fr.ExtraRelations), aCurrentBand, new TXlsCellRange(1, 1, 1, 1), DataSetName, TBandType.Ignore, false, DataSetName);
 			aCurrentBand.DetailBands.Add(Band);
 
 			TRPNExpression Expression = null;

@@ -74,7 +74,7 @@ namespace FlexCel.Report
 					Params[3].ToString(),
 					StartFont,
 					TabInfo,
-					(string) TagText.ToString());
+					TagText.ToString());
 			}
 		}
 

@@ -129,7 +129,7 @@ namespace FlexCel.XlsAdapter
 
 			BitOps.SetWord(Data, pos, 0x03BF);
 			pos += 2;
-			BitOps.SetCardinal(Data, pos, (uint)0x00080000);
+			BitOps.SetCardinal(Data, pos, 0x00080000);
 			pos += 4;
 		
 			// The payloads must follow the same order as their complex entries, because readers

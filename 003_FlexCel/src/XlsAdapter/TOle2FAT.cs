@@ -269,7 +269,7 @@ namespace FlexCel.XlsAdapter
             if (aStream != null)
             {
                 long FileSectors = (aStream.Length - aHeader.StartOfs) >> aHeader.uSectorShift;
-                if ((long)aHeader.csectFat > FileSectors || (long)aHeader.csectDif > FileSectors)
+                if (aHeader.csectFat > FileSectors || aHeader.csectDif > FileSectors)
                 {
                     throw new IOException(XlsMessages.GetString(XlsErr.ErrExcelInvalid));
                 }
@@ -289,7 +289,7 @@ namespace FlexCel.XlsAdapter
                         throw new IOException(XlsMessages.GetString(XlsErr.ErrExcelInvalid));
                     }
 
-                    aStream.Seek(result.Header.SectToStPos((long)sectPos), SeekOrigin.Begin);
+                    aStream.Seek(result.Header.SectToStPos(sectPos), SeekOrigin.Begin);
                     FlexCel.Core.Sh.Read(aStream, DIFS, 0, DIFS.Length, false);
                     result.LoadDifSector(DIFS, 0, result.Header.SectorSize - 4, aStream);
                     sectPos = BitConverter.ToUInt32(DIFS, (int)result.Header.SectorSize - 4);
@@ -352,7 +352,7 @@ namespace FlexCel.XlsAdapter
                 }
                 else
                 {
-                    aStream.Seek(Header.SectToStPos((long)sectPos), SeekOrigin.Begin);
+                    aStream.Seek(Header.SectToStPos(sectPos), SeekOrigin.Begin);
                     FlexCel.Core.Sh.Read(aStream, DIF, 0, DIF.Length, false);
                     LoadFatSector(DIF); //Re-Load DIF pointer in FAT
                 }
@@ -362,7 +362,7 @@ namespace FlexCel.XlsAdapter
         private void LoadFatSector(byte[] data)
         {
             uint SectorSize = Header.SectorSize;
-            for (int i = 0; i < (long)SectorSize; i += 4)
+            for (int i = 0; i < SectorSize; i += 4)
             {
                 uint b = BitConverter.ToUInt32(data, i);
                 Add(b);
@@ -389,18 +389,18 @@ namespace FlexCel.XlsAdapter
             TOle2MiniFAT result = new TOle2MiniFAT();
             result.Header = aHeader;
             long FileSectors = (aStream.Length - aHeader.StartOfs) >> aHeader.uSectorShift;
-            if ((long)aHeader.csectMiniFat > FileSectors)
+            if (aHeader.csectMiniFat > FileSectors)
             {
                 throw new IOException(XlsMessages.GetString(XlsErr.ErrExcelInvalid));
             }
             result.Capacity = (((int)aHeader.csectMiniFat) << (aHeader.uSectorShift - 2)) + 16; //Extra 16 is just incase.
 
-            byte[] MiniFAT = new byte[(long)aHeader.SectorSize];
+            byte[] MiniFAT = new byte[aHeader.SectorSize];
 
-            long pos = (long)aHeader.sectMiniFatStart;
+            long pos = aHeader.sectMiniFatStart;
             for (uint i = 0; i < aHeader.csectMiniFat; i++)
             {
-                if (pos == (long)TOle2Header.ENDOFCHAIN)
+                if (pos == TOle2Header.ENDOFCHAIN)
                 {
                     throw new IOException(XlsMessages.GetString(XlsErr.ErrExcelInvalid));
                 }
@@ -432,7 +432,7 @@ namespace FlexCel.XlsAdapter
         #region Load
         private void LoadMiniFatSector(byte[] data)
         {
-            for (int i = 0; i < (long)Header.SectorSize; i += 4)
+            for (int i = 0; i < Header.SectorSize; i += 4)
             {
                 uint aSect = BitConverter.ToUInt32(data, i);
                 Add(aSect);
