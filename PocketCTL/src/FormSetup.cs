@@ -185,7 +185,7 @@ namespace PocketCTL
 			this.checkBoxUseUTC.Size = new System.Drawing.Size(77, 20);
 			this.checkBoxUseUTC.TabIndex = 36;
 			this.checkBoxUseUTC.Text = "Use UTC";
-			this.checkBoxUseUTC.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+			this.checkBoxUseUTC.CheckStateChanged += new System.EventHandler(this.checkBoxUseUTC_CheckStateChanged);
 			// 
 			// buttonOffset
 			// 
@@ -194,7 +194,7 @@ namespace PocketCTL
 			this.buttonOffset.Size = new System.Drawing.Size(72, 20);
 			this.buttonOffset.TabIndex = 37;
 			this.buttonOffset.Text = "Offset...";
-			this.buttonOffset.Click += new System.EventHandler(this.button1_Click);
+			this.buttonOffset.Click += new System.EventHandler(this.buttonOffset_Click);
 			// 
 			// AutoScaleDimensions
 			// 
@@ -355,11 +355,11 @@ namespace PocketCTL
 			}
 		}
 
-        private void checkBox1_CheckStateChanged(object sender, EventArgs e) {
+        private void checkBoxUseUTC_CheckStateChanged(object sender, EventArgs e) {
             FormPocketCTL.UseUTC = checkBoxUseUTC.Checked;
 		}
 
-        private void button1_Click(object sender, EventArgs e) {
+        private void buttonOffset_Click(object sender, EventArgs e) {
             InputDialog runOffsetdlg = new InputDialog();
             runOffsetdlg.ShowDialog();
             runOffsetdlg.Dispose();
